@@ -23,7 +23,7 @@ namespace Project2
             queries = new List<string>();
             files = new List<string>();
 
-            foreach (string arg in args)
+            foreach (string arg in args.Skip(1))
             {
                 // get queries from command line
                 if (arg.IndexOfAny(new char[4] { 'T', 'A', 'O', 'M' }) != -1)

@@ -20,7 +20,7 @@ namespace Project2
             }
             catch (Exception ex)
             {
-                Console.Write("\n  error in command line argument: {0}", args);
+                Console.Write("\n  error in command line argument: {0}", string.Join(" ", args));
                 Console.Write("\n  {0}\n\n",ex.Message);
             }
         }

@@ -19,7 +19,7 @@ namespace Project2
                 string p = Path.GetDirectoryName(fileName);
 
                 //search xml files
-                string xmlName = p + "\\" + f + ".xml";
+                string xmlName = Path.Combine(p, f + ".xml");
                 if (!File.Exists(xmlName))
                 {
                     // check if there is xml for the file

@@ -16,7 +16,7 @@ namespace MetadataTool
             }
             catch (Exception ex)
             {
-                Console.Write("\n  error in command line argument: {0}");
+                Console.Write("\n  error in command line argument: {0}", string.Join(" ", args));
                 Console.Write("\n  {0}\n\n", ex.Message);
             }
         }
