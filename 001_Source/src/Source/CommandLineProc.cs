@@ -12,16 +12,14 @@ namespace Project2
 
         public void CommandlineMgr(string[] args, out List<string> files, out List<string> queries, out Boolean recursive)
         {
-            CommandLineProc cmdLine = new CommandLineProc();
             recursive = false;              
 
             // save the path entered from the command line
             string path;
             string pattern;
-            cmdLine.splitArg(args[0], out path, out pattern);
+            splitArg(args[0], out path, out pattern);
             
             queries = new List<string>();
-            files = new List<string>();
 
             foreach (string arg in args.Skip(1))
             {

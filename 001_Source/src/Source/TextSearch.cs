@@ -32,14 +32,12 @@ namespace Project2
                 queries.Remove(cm_query);
             }
 
-            TextSearch tsearch = new TextSearch();
-
             // search text in entire files
             if (queries.Find(x => x.IndexOf('A') != -1)!=null)
-                tsearch.matchAll(queries, files, cm_texts);
+                matchAll(queries, files, cm_texts);
             // searh if text is in the file
             else if (queries.Find(x => x.IndexOf('O') != -1) != null)
-                tsearch.matchPatial(queries, files, cm_texts);
+                matchPatial(queries, files, cm_texts);
         }
 
         //----> only search if given text matches all given texts
