@@ -21,12 +21,12 @@ namespace Project2
                 cm_query = queries.Find(x => x.IndexOf('T') != -1);
 
                 // get index of tegx 'T'
-                int mIndex = cm_query.IndexOf('T');
-                mIndex++;
+                int tIndex = cm_query.IndexOf('T');
+                tIndex++;
 
                 // save text folowwing 'T' token
-                string cm_tag = cm_query.Remove(0, mIndex);
-                cm_texts.Add(cm_tag);
+                string cm_text = cm_query.Remove(0, tIndex);
+                cm_texts.Add(cm_text);
 
                 // remove this query in list
                 queries.Remove(cm_query);
@@ -37,7 +37,7 @@ namespace Project2
                 matchAll(queries, files, cm_texts);
             // searh if text is in the file
             else if (queries.Find(x => x.IndexOf('O') != -1) != null)
-                matchPatial(queries, files, cm_texts);
+                matchPartial(queries, files, cm_texts);
         }
 
         //----> only search if given text matches all given texts
@@ -49,15 +49,15 @@ namespace Project2
             string[] cm_texts = texts.ToArray();
 
             // build a list of tags of the same length of queries to set tag in each query to true when matched
-            bool[] purpose = new bool[cm_texts.Length];
+            bool[] matched = new bool[cm_texts.Length];
 
             // perform search from each file
             foreach(string cm_file in cm_files)
             {
-                // initialize purpose
-                for (int j=0;j<purpose.Length;j++)
+                // initialize matched
+                for (int j=0;j<matched.Length;j++)
                 {
-                    purpose[j] = false;
+                    matched[j] = false;
                 }
 
                 // skip xml file
@@ -71,18 +71,18 @@ namespace Project2
                         string line;
 
                         // if all texts have matches in file, stop searching
-			            while ((line = filesReader.ReadLine()) != null && !IsAllTrue(purpose))
+			            while ((line = filesReader.ReadLine()) != null && !IsAllTrue(matched))
                         {
                             // if found a match in this current file, set corresponding tag to true
                             if(line.IndexOf(cm_texts[i])!=-1)
                             {
-                                purpose[i] = true;
+                                matched[i] = true;
                             }
                         }                       
 		            }
 
                     // if all texts have been found in current file, output result file which contains searched texts in this query
-                    if (IsAllTrue(purpose))
+                    if (IsAllTrue(matched))
                     {
                         string fileName = Path.GetFileName(cm_file);
                         Console.Write("\n  fileName : {0}\n", fileName);
@@ -106,7 +106,7 @@ namespace Project2
         }
 
         //----> only search if given text mataches partial of all given text
-        private void matchPatial(List<string> queries, List<string> files, List<string> texts)
+        private void matchPartial(List<string> queries, List<string> files, List<string> texts)
         {
             // convert them to array
             string[] cm_files = files.ToArray();

@@ -15,15 +15,15 @@ namespace Project2
             {
                 //standarlize file name
                 // get path 
-                string f = Path.GetFileNameWithoutExtension(fileName);
-                string p = Path.GetDirectoryName(fileName);
+                string name = Path.GetFileNameWithoutExtension(fileName);
+                string dir = Path.GetDirectoryName(fileName);
 
                 //search xml files
-                string xmlName = Path.Combine(p, f + ".xml");
+                string xmlName = Path.Combine(dir, name + ".xml");
                 if (!File.Exists(xmlName))
                 {
                     // check if there is xml for the file
-                    Console.Write("\nError : {0} do not have an associated metadata file!\n", f);
+                    Console.Write("\nError : {0} do not have an associated metadata file!\n", name);
                     continue;
                 }
                 else

@@ -26,8 +26,8 @@ namespace MetadataTool
                         break;
                 }
             }
-            XMLWriter XMLxml = new XMLWriter();
-            XMLxml.createXML(filename, description, dependencies, keywords);
+            XMLWriter xmlWriter = new XMLWriter();
+            xmlWriter.createXML(filename, description, dependencies, keywords);
         }
     }
 }
