@@ -98,8 +98,7 @@ namespace Project2
             for (int i=0;i<tags.Length;i++)
             {
                 // if this tag is not true, then break
-                if (tags[i]){}
-                else
+                if (!tags[i])
                 { return false; }              
             }
             return true;
